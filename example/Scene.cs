@@ -6,7 +6,8 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The objects that the scene would hold and the scripts walk, made in code: a root whose first child is
-/// the panel with children 0 to 16, the row prefab, the twelve input fields and the scripts.
+/// the panel with children 0 to 16, the row prefab, the twelve input fields and the scripts. The video list
+/// is at 3 (edit panel 4, clicks 13, installs 16), the image list at 10 (edit panel 11, clicks 14, installs 15).
 /// </summary>
 public class Scene
 {
@@ -18,6 +19,8 @@ public class Scene
     public readonly DataInsert Insert;
     public readonly DataRetrieveForImages Images;
     public readonly InputField[] VideoFields, ImageFields;
+    public readonly DataEditButton VideoButtons;
+    public readonly DataEditButton1Images ImageButtons;
 
     public Scene()
     {
@@ -40,6 +43,8 @@ public class Scene
         Images = Root.AddComponent<DataRetrieveForImages>();
         Images.Obj = Row;
         Images.Content = Panel.GetChild(ImageList).GetChild(0).gameObject;
+        VideoButtons = Root.AddComponent<DataEditButton>();
+        ImageButtons = Root.AddComponent<DataEditButton1Images>();
     }
 
     /// <summary>Types an ad, given as Name|Description|URL|Enable|AppURL|AppBundle, into six input fields.</summary>
@@ -64,6 +69,35 @@ public class Scene
     {
         return Enumerable.Range(0, 7).Select(k => slots.GetChild(k).GetChild(0).GetComponent<Text>().text).ToArray();
     }
+
+    /// <summary>
+    /// Puts a copy of the row prefab under a list's content with only the id text set, as the script that
+    /// fills the video list would.
+    /// </summary>
+    public Transform AddRow(int list, string id)
+    {
+        Transform row = UnityEngine.Object.Instantiate(Row).transform;
+        row.SetParent(Panel.GetChild(list).GetChild(0));
+        RowSlots(row).GetChild(0).GetChild(0).GetComponent<Text>().text = id;
+        return row;
+    }
+
+    /// <summary>
+    /// Presses a row's button b (0 edit, 1 delete, 2 clicks, 3 installs): calls the handler it is wired
+    /// to with the pressed Button, as Unity's button does.
+    /// </summary>
+    public void Press(Transform row, int b)
+    {
+        System.Action<Button>[] handlers = row.parent == Panel.GetChild(VideoList).GetChild(0)
+            ? new System.Action<Button>[] { VideoButtons.EditVideoAds, VideoButtons.DeletetVideoAds, VideoButtons.ViewAdClick, VideoButtons.ViewAdInstalls }
+            : new System.Action<Button>[] { ImageButtons.EditImageAds, ImageButtons.DeleteImageAds, ImageButtons.ViewAdClick, ImageButtons.ViewAdInstalls };
+        handlers[b](row.GetChild(0).GetChild(0).GetChild(b).GetComponent<Button>());
+    }
+
+    /// <summary>The count that a clicks or installs panel shows.</summary>
+    public string Shown(int panel) { return Panel.GetChild(panel).GetChild(1).GetChild(0).GetComponent<Text>().text; }
+
+    public Transform EditFields(int panel) { return Panel.GetChild(panel).GetChild(0).GetChild(0).GetChild(0).GetChild(2); }
 
     public static Transform RowSlots(Transform row) { return row.GetChild(0).GetChild(2); }
 

@@ -64,9 +64,9 @@ public sealed class AdsServer : IDisposable
             {
                 context = listener.GetContext();
             }
-            catch (Exception) when (!listener.IsListening)
+            catch (Exception)
             {
-                return;
+                return; // closed by Dispose
             }
             string body = new StreamReader(context.Request.InputStream).ReadToEnd();
             string answer = Answer(context.Request.Url.Segments.Last(), HttpUtility.ParseQueryString(body));
