@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -47,10 +48,10 @@ public class RowButtonTests : Backend
     [InlineData(Scene.ImageList, "image")]
     public void A_row_id_that_is_not_a_number_throws_and_deletes_nothing(int list, string kind)
     {
-        int records = System.Linq.Enumerable.Count(Server.Ids(kind));
+        int records = Server.Ids(kind).Count();
 
         Assert.Throws<FormatException>(() => Scene.Press(Scene.AddRow(list, "one"), 1));
-        Assert.Equal(records, System.Linq.Enumerable.Count(Server.Ids(kind)));
+        Assert.Equal(records, Server.Ids(kind).Count());
     }
 
     [Theory]
