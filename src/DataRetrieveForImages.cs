@@ -39,9 +39,8 @@ public class DataRetrieveForImages : MonoBehaviour {
         // Records are separated by ';', and fields within a record by '|'.
         AllItems = Itemdata.Split(';');
         
-        // Iterates over the server count, not AllItems.Length; if the count is larger than the
-        // number of records, AllItems[i] throws.
-        for (int i = 0; i < TotalLength; i++)
+        // Iterates over the server count, but stops at the last record when the count is larger.
+        for (int i = 0; i < TotalLength && i < AllItems.Length; i++)
         {
             GameObject Actual_Item = Instantiate(Obj);
 

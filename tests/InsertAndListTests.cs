@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Reflection;
 using Xunit;
 
 public class InsertAndListTests : Backend
@@ -32,6 +34,17 @@ public class InsertAndListTests : Backend
             Scene.Texts(Scene.RowSlots(Scene.RowOf(Scene.ImageList, 0))));
         Assert.Equal(new[] { "2", "Poster", "Second image", "https://store.example/poster", "1", "com.example.poster", "https://cdn.example/poster.png" },
             Scene.Texts(Scene.RowSlots(Scene.RowOf(Scene.ImageList, 1))));
+        Assert.Throws<ArgumentOutOfRangeException>(() => Scene.RowOf(Scene.ImageList, 2));
+    }
+
+    [Fact]
+    public void Image_list_stops_at_the_last_record_when_the_count_is_larger()
+    {
+        // A count one larger than the records the list downloads, as Start passes it when a record is deleted in between.
+        Scene.Images.StartCoroutine((IEnumerator)typeof(DataRetrieveForImages)
+            .GetMethod("GetImagesData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Scene.Images, new object[] { 3 }));
+
+        Assert.Equal("Poster", Scene.Texts(Scene.RowSlots(Scene.RowOf(Scene.ImageList, 1)))[1]);
         Assert.Throws<ArgumentOutOfRangeException>(() => Scene.RowOf(Scene.ImageList, 2));
     }
 }
