@@ -74,11 +74,11 @@ public class DataEditButton : MonoBehaviour {
 
 
 		// The panel switch below runs only if the whole body parses as an integer.
-		int somethings=int.Parse(www.text);        //Click
+		int clicks=int.Parse(www.text);        //Click
 		// Hide the list (child 3) and show the clicks panel (child 13).
 		btn.transform.root.transform.GetChild (0).transform.GetChild (3).gameObject.SetActive (false);
 		btn.transform.root.transform.GetChild (0).transform.GetChild (13).gameObject.SetActive (true);     //clickad
-		btn.transform.root.transform.GetChild (0).transform.GetChild (13).transform.GetChild(1).transform.GetChild(0).GetComponent<Text>().text = somethings.ToString ();
+		btn.transform.root.transform.GetChild (0).transform.GetChild (13).transform.GetChild(1).transform.GetChild(0).GetComponent<Text>().text = clicks.ToString ();
 	}
 
 
@@ -91,10 +91,10 @@ public class DataEditButton : MonoBehaviour {
 		yield return www;
 
 
-		int somethings=int.Parse(www.text);
+		int installs=int.Parse(www.text);
 		btn.transform.root.transform.GetChild (0).transform.GetChild (3).gameObject.SetActive (false);
 		btn.transform.root.transform.GetChild (0).transform.GetChild (16).gameObject.SetActive (true);      //Installad
-		btn.transform.root.transform.GetChild (0).transform.GetChild (16).transform.GetChild(1).transform.GetChild(0).GetComponent<Text>().text = somethings.ToString ();
+		btn.transform.root.transform.GetChild (0).transform.GetChild (16).transform.GetChild(1).transform.GetChild(0).GetComponent<Text>().text = installs.ToString ();
 	}
 
 

@@ -70,11 +70,11 @@ public class DataEditButton1Images : MonoBehaviour {
 
 
 		// The panel switch below runs only if the body parses as an integer.
-		int somethings=int.Parse(www.text);
-		Debug.LogError("Id"+somethings);
+		int clicks=int.Parse(www.text);
+		Debug.LogError("Id"+clicks);
 		btn.transform.root.transform.GetChild (0).transform.GetChild (10).gameObject.SetActive (false);
 		btn.transform.root.transform.GetChild (0).transform.GetChild (14).gameObject.SetActive (true);
-		btn.transform.root.transform.GetChild (0).transform.GetChild (14).transform.GetChild(1).transform.GetChild(0).GetComponent<Text>().text = somethings.ToString ();
+		btn.transform.root.transform.GetChild (0).transform.GetChild (14).transform.GetChild(1).transform.GetChild(0).GetComponent<Text>().text = clicks.ToString ();
 
 	}
 
@@ -96,11 +96,11 @@ public class DataEditButton1Images : MonoBehaviour {
 		yield return www;
 
 
-		int somethings=int.Parse(www.text);
-		Debug.LogError("Id"+somethings);
+		int installs=int.Parse(www.text);
+		Debug.LogError("Id"+installs);
 		btn.transform.root.transform.GetChild (0).transform.GetChild (10).gameObject.SetActive (false);
 		btn.transform.root.transform.GetChild (0).transform.GetChild (15).gameObject.SetActive (true);
-		btn.transform.root.transform.GetChild (0).transform.GetChild (15).transform.GetChild(1).transform.GetChild(0).GetComponent<Text>().text = somethings.ToString ();
+		btn.transform.root.transform.GetChild (0).transform.GetChild (15).transform.GetChild(1).transform.GetChild(0).GetComponent<Text>().text = installs.ToString ();
 
 	}
 
