@@ -23,7 +23,7 @@ public class DataEditButton : MonoBehaviour {
 	/// </summary>
 	public string EditVideoURL = "https://ads-admin.example/Videos_Data_Edit_View.php";
 	public string DeleteVideoURL = "https://ads-admin.example/Videos_Data_Delete_View.php";
-	string adName;
+	string adId;
 
 	public  void EditVideoAds( Button btn )
 	{
@@ -49,18 +49,18 @@ public class DataEditButton : MonoBehaviour {
 
 	public void ViewAdClick(Button btn)
 	{
-		adName =btn.transform.parent.parent.GetChild (2).GetChild (0).transform.GetChild (0).GetComponent<Text> ().text;
-		// StartCoroutine runs the body up to its first yield before returning, so adName is
+		adId =btn.transform.parent.parent.GetChild (2).GetChild (0).transform.GetChild (0).GetComponent<Text> ().text;
+		// StartCoroutine runs the body up to its first yield before returning, so adId is
 		// already in the form before another click can overwrite the field.
-		StartCoroutine (viewVideoAdsClick (int.Parse(adName),btn));
+		StartCoroutine (viewVideoAdsClick (int.Parse(adId),btn));
 
 	}
 
 	public void ViewAdInstalls(Button btn)
 	{
-		adName =btn.transform.parent.parent.GetChild (2).GetChild (0).transform.GetChild (0).GetComponent<Text> ().text;
+		adId =btn.transform.parent.parent.GetChild (2).GetChild (0).transform.GetChild (0).GetComponent<Text> ().text;
 
-		StartCoroutine (viewVideoAdsInstalls (int.Parse(adName),btn));
+		StartCoroutine (viewVideoAdsInstalls (int.Parse(adId),btn));
 	}
 
 
@@ -68,7 +68,7 @@ public class DataEditButton : MonoBehaviour {
 	{
 		Debug.LogError ("name" + this.gameObject.name);
 		WWWForm Form = new WWWForm();
-		Form.AddField("ADID",adName);
+		Form.AddField("ADID",adId);
 		WWW www = new WWW("https://ads-admin.example/AdsClick_View.php",Form);
 		yield return www;
 
