@@ -159,15 +159,15 @@ public class DataEditButton : MonoBehaviour {
 
 
 	/// <summary>
-	/// Returns the text after the first occurrence of index, up to the next "|" or the end. For
+	/// Returns the text after the first occurrence of key, up to the next "|" or the end. For
 	/// "id:7|Name:Foo|DESC:bar" and "Name:", IndexOf gives 5, plus 5 is 10, leaving "Foo|DESC:bar",
 	/// cut to "Foo".
 	/// </summary>
-	string GetValue(string data, string index)
+	string GetValue(string data, string key)
 	{
 		// "URL:" also ends "APPURL:", so field order in the response decides which matches first.
-		// An absent index makes IndexOf return -1, so the slice starts at index.Length - 1.
-		string value = data.Substring(data.IndexOf(index) + index.Length);
+		// An absent key makes IndexOf return -1, so the slice starts at key.Length - 1.
+		string value = data.Substring(data.IndexOf(key) + key.Length);
 		if (value.Contains("|")) value = value.Remove(value.IndexOf("|"));
 		return value;
 	}

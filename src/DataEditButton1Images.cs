@@ -173,14 +173,14 @@ public class DataEditButton1Images : MonoBehaviour {
 
 
 	/// <summary>
-	/// Text after the first occurrence of index, up to the next "|" or the end. For "id:12|Name:Ad"
+	/// Text after the first occurrence of key, up to the next "|" or the end. For "id:12|Name:Ad"
 	/// and "id:", IndexOf gives 0, plus 3 is 3, leaving "12|Name:Ad", cut to "12".
 	/// </summary>
-	string GetValue(string data, string index)
+	string GetValue(string data, string key)
 	{
 		// "URL:" also ends "APPURL:", so field order in the response decides which matches first.
-		// An absent index gives -1, so the slice starts at index.Length - 1.
-		string value = data.Substring(data.IndexOf(index) + index.Length);
+		// An absent key gives -1, so the slice starts at key.Length - 1.
+		string value = data.Substring(data.IndexOf(key) + key.Length);
 		if (value.Contains("|")) value = value.Remove(value.IndexOf("|"));
 		return value;
 	}

@@ -60,12 +60,12 @@ public class DataRetrieveForImages : MonoBehaviour {
     }
 
     //Search for Particular request in All Items such as URL , Name, ID etc
-    string GetValue(string data , string index)
+    string GetValue(string data , string key)
     {
         // Returns the text after the first match of the key up to the next '|'. For example,
         // "id:7|Name:A" with key "Name:" gives "A". If the key is missing, IndexOf returns -1, so
         // the slice starts at key length minus one.
-        string value = data.Substring(data.IndexOf(index) + index.Length);
+        string value = data.Substring(data.IndexOf(key) + key.Length);
         if (value.Contains("|"))
         {
             value = value.Remove(value.IndexOf("|"));
