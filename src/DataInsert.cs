@@ -191,7 +191,7 @@ public class DataInsert : MonoBehaviour {
 
         // The request starts on construction but is not yielded or kept, so no response or error
         // is ever checked here.
-        WWW Data = new WWW(Videos_PhpURL, AddData);
+        new WWW(Videos_PhpURL, AddData);
     }
 
     //Insert Data from Unity to Php
@@ -208,6 +208,6 @@ public class DataInsert : MonoBehaviour {
         AddData.AddField("APPBUNDLE", appbundle);
 
 
-        WWW Data = new WWW(Images_PhpURL, AddData);
+        new WWW(Images_PhpURL, AddData);
     }
 }
