@@ -22,8 +22,7 @@ public class DataRetrieveForImages : MonoBehaviour {
         WWW Data = new WWW(TotalImages_PhpURL);
         yield return Data;
         // int.Parse throws if the response is not a plain integer, and then no rows are built.
-        int Itemdata = int.Parse(Data.text);
-        StartCoroutine(GetImagesData(Itemdata));
+        StartCoroutine(GetImagesData(int.Parse(Data.text)));
     }
 
     //Get All Images
@@ -43,9 +42,6 @@ public class DataRetrieveForImages : MonoBehaviour {
         for (int i = 0; i < TotalLength && i < AllItems.Length; i++)
         {
             GameObject Actual_Item = Instantiate(Obj);
-
-            Actual_Item.transform.SetParent(Content.transform);
-            
 
             Actual_Item.transform.SetParent(Content.transform);
             // The child indices must match the prefab layout: row 0 → panel 2 → field slot → Text.
